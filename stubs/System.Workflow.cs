@@ -218,17 +218,11 @@ namespace System.Workflow.Runtime
 
 	public class WorkflowEventArgs : EventArgs
 	{
-		internal WorkflowEventArgs(WorkflowInstance instance)
-		{
-			WorkflowInstance = instance;
-		}
-
-		public WorkflowInstance WorkflowInstance { get; private set; }
 	}
 
 	public class WorkflowCompletedEventArgs : WorkflowEventArgs
 	{
-		internal WorkflowCompletedEventArgs(WorkflowInstance instance, Dictionary<string, object> outputParameters) : base(instance)
+		internal WorkflowCompletedEventArgs(Dictionary<string, object> outputParameters)
 		{
 			OutputParameters = outputParameters;
 		}
@@ -238,7 +232,7 @@ namespace System.Workflow.Runtime
 
 	public class WorkflowTerminatedEventArgs : WorkflowEventArgs
 	{
-		internal WorkflowTerminatedEventArgs(WorkflowInstance instance, Exception exception) : base(instance)
+		internal WorkflowTerminatedEventArgs(Exception exception)
 		{
 			Exception = exception;
 		}
@@ -276,13 +270,13 @@ namespace System.Workflow.Runtime
 			}
 			catch (Exception exception)
 			{
-				runtime.OnTerminated(new WorkflowTerminatedEventArgs(this, exception));
+				runtime.OnTerminated(new WorkflowTerminatedEventArgs(exception));
 				return;
 			}
 			Dictionary<string, object> outputParameters = new Dictionary<string, object>();
 			foreach (PropertyInfo property in workflow.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 				outputParameters[property.Name] = property.GetValue(workflow);
-			runtime.OnCompleted(new WorkflowCompletedEventArgs(this, outputParameters));
+			runtime.OnCompleted(new WorkflowCompletedEventArgs(outputParameters));
 		}
 
 		/// <summary>
@@ -292,7 +286,7 @@ namespace System.Workflow.Runtime
 		{
 			lock (waiting)
 				waiting.AddRange(events);
-			runtime.OnIdled(new WorkflowEventArgs(this));
+			runtime.OnIdled(new WorkflowEventArgs());
 			lock (waiting)
 			{
 				while (waiting.Count > 0)
