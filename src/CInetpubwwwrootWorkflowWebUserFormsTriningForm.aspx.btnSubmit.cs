@@ -302,7 +302,7 @@ namespace MIBERA
 			this.databaseActivity1.CommandText = null;
 			this.databaseActivity1.CommandType = System.Data.CommandType.Text;
 			ConnectionString connectionstring1 = new ConnectionString();
-			connectionstring1.ConnectionStringText = "Data Source=dbserver.example;Persist Security Info=True;User ID=WFL;Password=<password>";
+			connectionstring1.ConnectionStringText = System.Environment.GetEnvironmentVariable("MIBERA_WORKFLOW_CONNECTIONSTRING");
 			connectionstring1.DatasourceType = MIBERA.Workflow.Data.DatasourceType.SqlServer;
 			connectionstring1.Name = "";
 			this.databaseActivity1.ConnectionString = connectionstring1;

@@ -3,9 +3,11 @@ namespace MIBERA.Tests
 	using System;
 	using System.Collections.Generic;
 	using System.Diagnostics;
+	using System.Linq;
 	using System.Threading;
 	using System.Workflow.Activities;
 	using System.Workflow.Runtime;
+	using MIBERA.Workflow.Activities;
 	using MIBERA.Workflow.DocumentBase;
 	using Xunit;
 
@@ -68,6 +70,14 @@ namespace MIBERA.Tests
 			WaitIdle();
 			Assert.NotNull(completed);
 			Assert.Throws<EventDeliveryFailedException>(() => documents.ApproveDocument(id));
+		}
+
+		[Fact]
+		public void DatabaseStepTakesItsConnectionStringFromTheSetting()
+		{
+			Environment.SetEnvironmentVariable("MIBERA_WORKFLOW_CONNECTIONSTRING", "Data Source=localhost");
+			DatabaseActivity step = new MyWorkflow().Activities.OfType<DatabaseActivity>().Single();
+			Assert.Equal("Data Source=localhost", step.ConnectionString.ConnectionStringText);
 		}
 	}
 }
